@@ -102,7 +102,7 @@ namespace CYDARA.BLL
                     // A null or empty stored value counts as missing. Only then is a code
                     // generated and persisted, so later calls read the stored value back.
                     val = HardwareInfo.getMNum();
-                    if (ConfigSettingsHandle.AppConfigInstance.WriteSetting("DeviceFeatureCode", val))
+                    if (ConfigSettingsHandle.AppConfigInstance.WriteSetting(key, val))
                     {
                         model.ToSuccess(val);
                     }
